@@ -913,7 +913,7 @@ public class Siparis : MonoBehaviour
                     BalonUret();
                 break;
             case "IsinlamaBtn":
-                    StartIsinlamaUret();
+                    IsinlamaUret();
                 break;
             case "DondurucuBtn":
                     StartDondurucuUret();
