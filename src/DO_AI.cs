@@ -217,9 +217,7 @@ public class DO_AI : MonoBehaviour {
 			birKereSavasti = true;
 		}
 		
-		// A strict < 0 here, while YuruDur uses <= 0, so a soldier at exactly zero stops without
-		// the death animation.
-		if(savunmaGucu < 0 && olduMu == false){
+		if(savunmaGucu <= 0 && olduMu == false){
 			if(DusmanST != null){
 			DusmanST.GetComponent<DU_AI>().DostST = null;
 			}
