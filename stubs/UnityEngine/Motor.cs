@@ -40,6 +40,7 @@ namespace UnityEngine
 		public static void Kare()
 		{
 			float dt = Time.deltaTime;
+			kareNo++;
 			Baslat();
 			if (Time.timeScale > 0)
 			{
@@ -58,7 +59,6 @@ namespace UnityEngine
 			yokEdilecekler.Clear();
 			foreach (Object o in silinecek) YokEt(o);
 			Time.time += dt;
-			kareNo++;
 		}
 
 		/// <summary>Runs the frames of the given number of game seconds at the normal step.</summary>
