@@ -102,14 +102,8 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static int hataSayisi;
-
 		public static void Log(object mesaj) { Console.WriteLine(mesaj); }
 
-		public static void LogError(object mesaj)
-		{
-			hataSayisi++;
-			Console.WriteLine("HATA: " + mesaj);
-		}
+		public static void LogError(object mesaj) { Console.WriteLine("HATA: " + mesaj); }
 	}
 }
