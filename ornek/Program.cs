@@ -35,11 +35,13 @@ public static class Program
 
 public static class Komutlar
 {
+	/// <summary>A held key asks every frame: a scene not in this code is reported once a command.</summary>
 	static string sonIstek;
 
 	public static void Calistir(string satir)
 	{
 		string[] p = satir.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+		sonIstek = null;
 		switch (p[0])
 		{
 			case "bekle":
