@@ -113,6 +113,26 @@ public class SavasTestleri
 	}
 
 	[Fact]
+	public void B3_BossSavunmacilariYuvadanCeker_OlunceGeriDonerler()
+	{
+		Kur("sehir6", "DostKaleAcik=1");
+		Bas("zAna", "StartDost02Uret");
+		Bas("zAna", "StartDost02Uret");
+		Motor.Bekle(15);
+		DV_AI[] hat = System.Array.ConvertAll(Yonetici.savunmaHattiListe.ToArray(), t => t.GetComponent<DV_AI>());
+		DU_AI boss = ((GameObject)Object.Instantiate(Bul("zAna").GetComponent<Siparis>().bossPRF, new Vector3(4, 0, 0.4f), Quaternion.identity)).GetComponent<DU_AI>();
+		Motor.Kare();
+		boss.savunmaGucu = 30;
+		Motor.Bekle(2);
+		Assert.True(hat[0].bossGeldi && hat[1].bossGeldi);
+		Assert.True(Vector3.Distance(hat[1].transform.position, Yonetici.savunmaHattiVT[1]) > 0.5f);
+		Motor.Bekle(8);
+		Assert.True(boss.olduMu);
+		Assert.False(hat[0].bossGeldi || hat[1].bossGeldi);
+		Assert.True(Vector3.Distance(hat[1].transform.position, Yonetici.savunmaHattiVT[1]) <= 0.1f);
+	}
+
+	[Fact]
 	public void B4_DusmanDalgalari_SaldiranVeYagmaci()
 	{
 		Kur("sehir1");
