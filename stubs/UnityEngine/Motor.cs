@@ -15,7 +15,7 @@ namespace UnityEngine
 	public static class Motor
 	{
 		public const float Adim = 0.02f;
-		public static int kareNo;
+		internal static int kareNo;
 
 		internal static readonly List<GameObject> nesneler = new List<GameObject>();
 		internal static readonly List<Component> bilesenler = new List<Component>();
@@ -207,22 +207,26 @@ namespace UnityEngine
 			e.kare = kareNo;
 		}
 
-		/// <summary>yield null goes on next frame; WaitForSeconds counts scaled time.</summary>
+		/// <summary>
+		/// Not in the frame it was started or last went on; then once its scaled wait is over, so
+		/// that yield null goes on next frame.
+		/// </summary>
+		static bool Vakti(Esyordam e, float dt)
+		{
+			if (e.bitti || !Canli(e.sahip)) { e.bitti = true; return false; }
+			if (e.kare == kareNo) return false;
+			e.kalan -= dt;
+			return e.kalan <= 1e-5f;
+		}
+
 		static void Surdur(Esyordam e, float dt)
 		{
-			if (e.bitti || !Canli(e.sahip)) { e.bitti = true; return; }
-			if (e.kare == kareNo) return;
-			e.kalan -= dt;
-			if (e.kalan > 1e-5f) return;
-			Ilerlet(e);
+			if (Vakti(e, dt)) Ilerlet(e);
 		}
 
 		static void Cagir(Esyordam c, float dt)
 		{
-			if (c.bitti || !Canli(c.sahip)) { c.bitti = true; return; }
-			if (c.kare == kareNo) return;
-			c.kalan -= dt;
-			if (c.kalan > 1e-5f) return;
+			if (!Vakti(c, dt)) return;
 			if (c.tekrar > 0) c.kalan += c.tekrar; else c.bitti = true;
 			MethodInfo y = Yontem(c.sahip.GetType(), c.ad);
 			if (y == null) Debug.LogError("Trying to Invoke method: " + c.sahip.GetType().Name + "." + c.ad + " couldn't be called.");
