@@ -143,9 +143,9 @@ namespace UnityEngine
 	public class Material
 	{
 		public Vector2 mainTextureOffset;
-		public Color color = new Color(1, 1, 1);
+		internal Color renk = new Color(1, 1, 1);
 
-		public void SetColor(string ad, Color renk) { color = renk; }
+		public void SetColor(string ad, Color yeni) { renk = yeni; }
 	}
 
 	public class Renderer : Component

@@ -15,7 +15,7 @@ namespace UnityEngine
 
 		public float this[int i] { get { return i == 0 ? x : i == 1 ? y : z; } }
 
-		public float magnitude { get { return (float)System.Math.Sqrt(x * x + y * y + z * z); } }
+		internal float magnitude { get { return (float)System.Math.Sqrt(x * x + y * y + z * z); } }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -35,8 +35,6 @@ namespace UnityEngine
 
 		internal SN.Vector3 Nv { get { return new SN.Vector3(x, y, z); } }
 		internal static Vector3 From(SN.Vector3 v) { return new Vector3(v.X, v.Y, v.Z); }
-
-		public override string ToString() { return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00})", x, y, z); }
 	}
 
 	public struct Vector2

@@ -45,7 +45,6 @@ namespace UnityEngine
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 
 		internal GameObject(string ad, bool kaydet)
@@ -91,8 +90,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public void SendMessage(string yontem) { SendMessage(yontem, null); }
-
 		/// <summary>Calls the method of that name, private ones too, on each MonoBehaviour of the object.</summary>
 		public void SendMessage(string yontem, object arguman)
 		{
@@ -119,7 +116,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+	public enum PrimitiveType { Cylinder }
 
 	public class Component : Object
 	{
