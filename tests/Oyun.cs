@@ -14,7 +14,6 @@ static class Oyun
 {
 	public static void Kur(string sahne, params string[] kayitlar)
 	{
-		Motor.Temizle();
 		PlayerPrefs.DeleteAll();
 		foreach (string k in kayitlar) PlayerPrefs.SetInt(k.Split('=')[0], int.Parse(k.Split('=')[1]));
 		GuvenlikSifirla();
