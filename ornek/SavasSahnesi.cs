@@ -16,6 +16,7 @@ public static class SavasSahnesi
 		GameObject zAna = Sahne.Nesne("zAna", kok, "zAna", new Vector3(21, 0, 3));
 		OyunYoneticisi oy = zAna.AddComponent<OyunYoneticisi>();
 		Siparis sp = zAna.AddComponent<Siparis>();
+		oy.oluUcanEderi = 20;
 		oy.dostCikisNoktasi = Sahne.Nesne("dostCikisNoktasi", cikislar).transform;
 		oy.dusmanCikisNoktasi = Sahne.Nesne("dusmanCikisNoktasi", cikislar, yer: new Vector3(20, 0, 0)).transform;
 		oy.ucanCikisNoktasi = Sahne.Nesne("ucanCikisNoktasi", cikislar, yer: new Vector3(22, 3, 0)).transform;

@@ -10,6 +10,11 @@ public class MenuScript : MonoBehaviour {
 	public UILabel kristalLBL;
 	public GameObject yetersizKristalUyariObj;
 
+	void Start()
+	{
+		KaynakYenile();
+	}
+
 	public void KaynakYenile()
 	{
 		altinLBL.text = Security.userCoin.ToString();

@@ -13,9 +13,11 @@ public class PanelYenilgi : MonoBehaviour {
 	/// </summary>
 	private void ButonYonlendir(GameObject gelenGuton){
 		if(gelenGuton.name == "BtnKarargah"){
+			Time.timeScale = 1;
 			loadingObj.SetActive(true);
 			Application.LoadLevelAsync("Menu");
 		}else if(gelenGuton.name == "BtnYeniden"){
+			Time.timeScale = 1;
 			loadingObj.SetActive(true);
 			Application.LoadLevelAsync(Application.loadedLevel);
 		}
@@ -23,7 +25,7 @@ public class PanelYenilgi : MonoBehaviour {
 	
 	IEnumerator ZamanDursun(){
 		// The wait runs on scaled time, so the defeat state plays for one second before the game
-		// freezes; nothing here sets timeScale back to 1.
+		// freezes; the leaving buttons set timeScale back to 1.
 		yield return new WaitForSeconds(1);
 		Time.timeScale = 0;
 	}

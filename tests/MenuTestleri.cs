@@ -13,6 +13,8 @@ public class MenuTestleri
 	public void M1_AltinMagazasi_KristalleAltinAlinirYetmezseUyari()
 	{
 		Kur("Menu");
+		Assert.Equal("10000", Yazi("AltinLBL"));
+		Assert.Equal("30", Yazi("KristalLBL"));
 		Bas("Magaza", "MagazaAltinAc");
 		Assert.Equal("10", Yazi("MagazaAltinBtn1"));
 		Assert.Equal("1000", Yazi("MagazaAltinBtn4"));

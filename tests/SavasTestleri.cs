@@ -284,8 +284,11 @@ public class SavasTestleri
 		Assert.Equal(0, Time.timeScale);
 		Bas("PanelYenilgi", "ButonYonlendir", "BtnYeniden");
 		Assert.Equal("sehir2", Application.istenenSahne);
+		Assert.Equal(1, Time.timeScale);
+		Time.timeScale = 0;
 		Bas("PanelYenilgi", "ButonYonlendir", "BtnKarargah");
 		Assert.Equal("Menu", Application.istenenSahne);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

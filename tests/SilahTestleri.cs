@@ -28,6 +28,12 @@ public class SilahTestleri
 		for (int i = 0; i < 150 && du.savunmaGucu == 20; i++) Motor.Kare();
 		// One arrow: grade 2 strength, taken once by the soldier and once by the arrow.
 		Assert.Equal(20 - 2 * 4, du.savunmaGucu);
+		// A flyer brought down, alone in the wall, pays the battle's value for it.
+		Kur("sehir2", "OkcuAcik=1");
+		ucan = Koy<UCAN_AI>("UC_PR_01", 15, 3);
+		int altin = Security.userCoin;
+		for (int i = 0; i < 600 && ucan.GetComponent<Collider>() != null; i++) Motor.Kare();
+		Assert.Equal(altin + 20, Security.userCoin);
 	}
 
 	[Fact]
