@@ -11,7 +11,7 @@ namespace UnityEngine
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
+		internal static Vector3 up { get { return new Vector3(0, 1, 0); } }
 
 		public float this[int i] { get { return i == 0 ? x : i == 1 ? y : z; } }
 
@@ -20,7 +20,6 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float s) { return new Vector3(a.x * s, a.y * s, a.z * s); }
-		public static Vector3 operator *(float s, Vector3 a) { return a * s; }
 		public static Vector3 operator /(Vector3 a, float s) { return new Vector3(a.x / s, a.y / s, a.z / s); }
 
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }

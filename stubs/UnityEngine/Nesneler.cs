@@ -25,7 +25,6 @@ namespace UnityEngine
 
 		internal Object Kopya() { return (Object)MemberwiseClone(); }
 
-		public static Object Instantiate(Object asil) { return Motor.Klonla(asil, null, null); }
 		public static Object Instantiate(Object asil, Vector3 yer, Quaternion donus) { return Motor.Klonla(asil, yer, donus); }
 
 		/// <summary>Takes effect at the end of the frame.</summary>
@@ -171,7 +170,7 @@ namespace UnityEngine
 		internal readonly List<Transform> cocuklar = new List<Transform>();
 
 		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
+		internal Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 
 		internal Vector3 lossyScale

@@ -104,6 +104,6 @@ namespace UnityEngine
 	{
 		public static void Log(object mesaj) { Console.WriteLine(mesaj); }
 
-		public static void LogError(object mesaj) { Console.WriteLine("HATA: " + mesaj); }
+		internal static void LogError(object mesaj) { Console.WriteLine("HATA: " + mesaj); }
 	}
 }
