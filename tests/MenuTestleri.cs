@@ -35,13 +35,19 @@ public class MenuTestleri
 	}
 
 	[Fact]
-	public void M2_KristalMagazasi_OdemeAlinmazsaKristalEklenmez()
+	public void M2_KristalMagazasi_OdenirseKristalEklenirOdenmezseEklenmez()
 	{
 		Kur("Menu");
 		Bas("Magaza", "MagazaKristalAc");
-		Assert.Equal(new[] { "0.99", "3.99", "5.99", "9.99" }, new[] { Yazi("MagazaKristalBtn1"), Yazi("MagazaKristalBtn2"), Yazi("MagazaKristalBtn3"), Yazi("MagazaKristalBtn4") });
+		// Prices show in the device's own number format.
+		Assert.Equal(Array.ConvertAll(new[] { 0.99f, 3.99f, 5.99f, 9.99f }, f => f.ToString()), new[] { Yazi("MagazaKristalBtn1"), Yazi("MagazaKristalBtn2"), Yazi("MagazaKristalBtn3"), Yazi("MagazaKristalBtn4") });
 		Bas("Magaza", "SatisKristal4");
 		Assert.Equal(30, Security.userCristal);
+		Assert.Null(Bul("Loading"));
+		IAP.sonrakiOdenir = true;
+		Bas("Magaza", "SatisKristal2");
+		Assert.Equal(530, Security.userCristal);
+		Assert.Equal("530", Yazi("KristalLBL"));
 		Assert.Null(Bul("Loading"));
 	}
 

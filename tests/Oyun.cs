@@ -22,6 +22,7 @@ static class Oyun
 		Time.timeScale = 1;
 		Random.InitState(7);
 		Input.fareBasili = false;
+		IAP.sonrakiOdenir = false;
 		Input.basiliTus = KeyCode.None;
 		Application.istenenSahne = null;
 		Sahne.Kur(sahne);
