@@ -110,18 +110,19 @@ public class ArayuzTestleri
 	[Fact]
 	public void B19_SahneBaslangici_DegiskenlerVeTurkceEtiketler()
 	{
-		Degiskenler.hedefCan = Degiskenler.mevcutCan = Degiskenler.toplamAltin = -1;
-		Kur("sehir2");
-		Assert.Equal(20, Degiskenler.hedefCan);
-		Assert.Equal(0, Degiskenler.mevcutCan);
-		Assert.Equal(0, Degiskenler.toplamAltin);
-		Assert.Equal("10000", Yazi("AltinLBL"));
-		Assert.Equal("Buy gold", Yazi("AltinAlLBL"));
-
 		string dil = Environment.GetEnvironmentVariable("LANG");
-		Environment.SetEnvironmentVariable("LANG", "tr_TR.UTF-8");
+		Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
 		try
 		{
+			Degiskenler.hedefCan = Degiskenler.mevcutCan = Degiskenler.toplamAltin = -1;
+			Kur("sehir2");
+			Assert.Equal(20, Degiskenler.hedefCan);
+			Assert.Equal(0, Degiskenler.mevcutCan);
+			Assert.Equal(0, Degiskenler.toplamAltin);
+			Assert.Equal("10000", Yazi("AltinLBL"));
+			Assert.Equal("Buy gold", Yazi("AltinAlLBL"));
+
+			Environment.SetEnvironmentVariable("LANG", "tr_TR.UTF-8");
 			Kur("sehir2");
 			Assert.Equal("Altin\nal", Yazi("AltinAlLBL"));
 			for (int i = 0; i < 6; i++) Koy<UCAN_AI>("UC_PR_01", -2.9f, 3);
