@@ -293,7 +293,7 @@ namespace UnityEngine
 		/// Clones an object with its children and components; references that led inside the
 		/// original lead to the matching part of the clone.
 		/// </summary>
-		internal static Object Klonla(Object asil, Vector3? yer, Quaternion? donus)
+		internal static Object Klonla(Object asil, Vector3 yer, Quaternion donus)
 		{
 			GameObject kaynak = asil as GameObject ?? ((Component)asil).gameObject;
 			Dictionary<object, Object> harita = new Dictionary<object, Object>(ReferenceEqualityComparer.Instance);
@@ -301,8 +301,8 @@ namespace UnityEngine
 			foreach (Object k in harita.Values.ToArray())
 				if (k is Component c && !(k is Transform)) Bagla(c, harita);
 			kopya.name = kaynak.name + "(Clone)";
-			kopya.transform.localPosition = yer ?? kaynak.transform.position;
-			kopya.transform.localRotation = donus ?? kaynak.transform.rotation;
+			kopya.transform.localPosition = yer;
+			kopya.transform.localRotation = donus;
 			foreach (Object k in harita.Values)
 			{
 				if (k is GameObject n) nesneler.Add(n);
