@@ -770,7 +770,7 @@ public class Siparis : MonoBehaviour
         if (Security.userCoin >= isinlamaFiyat && !isinlamaTezgahDolu && !OyunYoneticisi.Instance.isinlamaSahnede)
         {
             isinlamaTezgahDolu = true;
-            StartCoroutine("IsinlamaUret");
+            IsinlamaUret();
             Security.userCoin -= isinlamaFiyat;
             OyunYoneticisi.Instance.LevelAltinKristalSPR();
             
@@ -840,7 +840,7 @@ public class Siparis : MonoBehaviour
         if (Security.userCoin >= havanFiyat && !havanTezgahDolu)
         {
             havanTezgahDolu = true;
-            StartCoroutine("HavanUret");
+            HavanUret();
             
         }
     }

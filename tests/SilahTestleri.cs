@@ -69,6 +69,11 @@ public class SilahTestleri
 		float x = du.transform.position.x;
 		Motor.Bekle(1);
 		Assert.True(du.transform.position.x < x);
+
+		// Recharged again, StartIsinlamaUret fires it too.
+		Motor.Bekle(30);
+		Bas("zAna", "StartIsinlamaUret");
+		Assert.Equal(2, Motor.SahneNesneleri().FindAll(g => g.name == "Isinlama(Clone)").Count);
 	}
 
 	[Fact]
