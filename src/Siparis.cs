@@ -796,8 +796,11 @@ public class Siparis : MonoBehaviour
     {
         dondurucuHazirMi = false;
         float gecenZaman = 0;
-        // The freezer recharge only runs if the player can afford it when it starts. Otherwise the
-        // bar stays where it was until another start.
+        // The freezer recharge waits until the player can afford it.
+        while (Security.userCoin < dondurucuFiyat)
+        {
+            yield return null;
+        }
         if (Security.userCoin >= dondurucuFiyat)
         {
             while (gecenZaman < dondurucuUretimSure)
@@ -819,8 +822,8 @@ public class Siparis : MonoBehaviour
 //DONDURUCU SILAH V
     void StartDondurucuUret()
     {
-        // Coins are not checked here. The check happened when the recharge started.
-        if (dondurucuHazirMi)
+        // Coins are checked again, since they may have been spent while the freezer recharged.
+        if (dondurucuHazirMi && Security.userCoin >= dondurucuFiyat)
         {
             StartCoroutine("DondurucuUretIE");
             GameObject yeniDusman = Instantiate(dondurucuPRF, new Vector3(silahXPos, 0.2f, 0), transform.rotation) as GameObject;

@@ -93,6 +93,19 @@ public class SilahTestleri
 		Motor.Bekle(1.5f);
 		Assert.False(du.donduMu);
 		Assert.True(du.transform.position.x < x);
+
+		// Short of the price the recharge waits for the coins; coins spent before firing fire nothing.
+		Kur("sehir2", "DondurucuAcik=1", "Coin=74");
+		Motor.Bekle(31);
+		Security.userCoin = 200;
+		Motor.Bekle(30);
+		Security.userCoin = 70;
+		Ates(7.5f, "DondurucuBtn");
+		Assert.Equal(70, Security.userCoin);
+		Assert.Null(Bul("Dondurucu(Clone)"));
+		Security.userCoin = 200;
+		Ates(7.5f, "DondurucuBtn");
+		Assert.NotNull(Bul("Dondurucu(Clone)"));
 	}
 
 	[Fact]
