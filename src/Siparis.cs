@@ -344,7 +344,7 @@ public class Siparis : MonoBehaviour
         }
 
         // Bosses appear only from city index 6 on. The first comes at 120 s, then one every 240 s.
-        // This is an Invoke, so StopAllCoroutines in SiparisDurdur does not stop it.
+        // This is an Invoke, so SiparisDurdur cancels it by name beside StopAllCoroutines.
         if (hangiSehirYuklendi > 5)
         {
             InvokeRepeating("BossUret", 120, 240);
@@ -404,7 +404,7 @@ public class Siparis : MonoBehaviour
         // This also stops every weapon recharge bar. SiparisBaslat restarts them from zero rather
         // than resuming.
         StopAllCoroutines();
-        
+        CancelInvoke("BossUret");
 
         GameObject bomba = GameObject.FindGameObjectWithTag("dusmanTop");
         if (bomba != null)

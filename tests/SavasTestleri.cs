@@ -174,6 +174,15 @@ public class SavasTestleri
 		Assert.Empty(Etiketli("dusmanB"));
 		Motor.Bekle(0.2f);
 		Assert.Single(Etiketli("dusmanB"));
+
+		// Production stopped, no boss comes; started again, the first comes 120 s later.
+		Kur("sehir6");
+		Bas("zAna", "SiparisDurdur");
+		Motor.Bekle(121);
+		Assert.Empty(Etiketli("dusmanB"));
+		Bas("zAna", "SiparisBaslat");
+		Motor.Bekle(120.1f);
+		Assert.Single(Etiketli("dusmanB"));
 	}
 
 	[Fact]
