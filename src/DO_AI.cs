@@ -88,10 +88,11 @@ public class DO_AI : MonoBehaviour {
 		}
 
 
-		// Every soldier is destroyed after 60 seconds whatever its state.
+		// Every soldier is destroyed after 60 seconds whatever its state, leaving the list first.
 		gZ+= Time.deltaTime;
 		if(gZ>60)
 		{
+			OyunYoneticisi.Instance.dostListe.Remove(transform);
 			Destroy(gameObject);
 		}
 	}
@@ -163,7 +164,7 @@ public class DO_AI : MonoBehaviour {
 
 		savunmaGucu -= savunmaGucuAzalma;
 		SaglikCubugu.GetComponent<SaglikCubuguSCR>().oran = savunmaGucu / savunmaGucuTam;
-		if(savunmaGucu <= 0){
+		if(savunmaGucu <= 0 && olduMu == false){
 			StartCoroutine("OlumAnim");
 		}
 

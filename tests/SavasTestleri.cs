@@ -220,6 +220,14 @@ public class SavasTestleri
 		Assert.True(dost == null);
 		Assert.True(dusman.transform.position.x < x);
 		Assert.Equal(10000, Security.userCoin);
+
+		// A soldier held up for a minute is removed, from the field and from the list.
+		Kur("sehir0");
+		dost = Koy<DO_AI>("DO_01_S", -40);
+		dost.hiz = 0;
+		Motor.Bekle(61);
+		Assert.True(dost == null);
+		Assert.Empty(Yonetici.dostListe);
 	}
 
 	[Fact]
