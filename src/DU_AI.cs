@@ -475,7 +475,7 @@ public class DU_AI : MonoBehaviour {
 			}
 		}
 
-		if (DUV) {
+		if (DUV && doluMu) {
 			OyunYoneticisi.Instance.duSavunmaHattiListe.Remove(transform);
 			// The slot is freed so that a later soldier can claim it.
 			OyunYoneticisi.Instance.duSavunmaHattiBL[hangiSavunmaNoktasi] = false;
@@ -526,10 +526,12 @@ public class DU_AI : MonoBehaviour {
 
 			havanCarpti = true;
 
-			// Damage falls off linearly with distance: at half the radius mesX becomes 0.5. Beyond
-			// the radius this value is not clamped, and the Abs makes it grow again. The same
-			// applies to a zero havanRadius, when the mortar is locked.
+			// Damage falls off linearly with distance: at half the radius mesX becomes 0.5. As with
+			// the balloon, it is clamped to 1, so targets at or beyond havanRadius take no damage.
 			mesX = Mathf.Abs(Vector3.Distance(transform.position, carpan.transform.position) / havanRadius);
+			if (Mathf.Abs(mesX) > 1f) {
+				mesX = 1;
+			}
 			mesX = Mathf.Abs(1f - mesX);
 			
 
@@ -538,7 +540,7 @@ public class DU_AI : MonoBehaviour {
 			// havanCarpti blocks further mortar hits for 0.3 s so that a single blast counts only
 			// once.
 			StartCoroutine("HavanBeklet");
-			if (savunmaGucu <= 0) {
+			if (savunmaGucu <= 0 && !olduMu) {
 				StartCoroutine("OlumAnim");
 			}
 		}
@@ -559,11 +561,11 @@ public class DU_AI : MonoBehaviour {
 			
 				StartCoroutine("BalonGulleBeklet");
 			
-				if (savunmaGucu <= 0) {
+				if (savunmaGucu <= 0 && !olduMu) {
 					StartCoroutine("OlumAnim");
 				}
 			}
-				if (savunmaGucu <= 0) {
+				if (savunmaGucu <= 0 && !olduMu) {
 				StartCoroutine("OlumAnim");
 			}
 		}

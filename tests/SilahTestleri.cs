@@ -43,12 +43,17 @@ public class SilahTestleri
 		Motor.Bekle(59);
 		DU_AI du = Yonetici.duSavunmaHattiListe[0].GetComponent<DU_AI>();
 		float guc = du.savunmaGucu;
+		DU_AI zayif = Koy<DU_AI>("DU_04_V", 17, 0, -1);
+		zayif.savunmaGucu = 1;
 		int altin = Security.userCoin;
 		Ates(17, "BalonBtn");
 		Assert.Equal(altin - 100, Security.userCoin);
 		Assert.NotNull(Bul("Balon1(Clone)"));
 		Motor.Bekle(9);
 		Assert.True(du.savunmaGucu < guc);
+		// The bomb that kills pays for the death once.
+		Assert.True(zayif.olduMu);
+		Assert.Equal(altin - 100 + 15, Security.userCoin);
 		Assert.True(Yonetici.cameraAnim.IsPlaying("depremAnim"));
 		Assert.True(Dolum("BalonBtn") < 0.2f);
 	}
@@ -125,6 +130,21 @@ public class SilahTestleri
 		Motor.Bekle(2.2f);
 		Assert.True(du.savunmaGucu < 20);
 		Assert.Equal(dost.transform, du.DostST);
+
+		// Fired by StartHavanUret at the marker, a shell that lands on a soldier dying in its fight
+		// pays for the death once.
+		Kur("sehir2", "HavanAcik=2");
+		Motor.Bekle(40);
+		dost = Koy<DO_AI>("DO_03_S", 10);
+		dost.saldiriGucu = 0;
+		du = Koy<DU_AI>("DU_03_S", 10.5f);
+		Motor.Bekle(0.2f);
+		altin = Security.userCoin;
+		Bas("zAna", "StartHavanUret");
+		for (int i = 0; i < 200 && System.Array.TrueForAll(Etiketli("havan"), g => Vector3.Distance(g.transform.position, du.transform.position) > 2); i++) Motor.Kare();
+		du.savunmaGucu = 0;
+		Motor.Bekle(1);
+		Assert.Equal(altin - 125 + 15, Security.userCoin);
 	}
 
 	[Fact]
