@@ -131,7 +131,8 @@ public class DusmanTopSCR : MonoBehaviour {
 
 				if(OyunYoneticisi.Instance.okcuHedefListe.Count > 0)
 				{
-					OyunYoneticisi.Instance.okcuHedefListe[0] = yeniGulle.transform;
+					OyunYoneticisi.Instance.okcuHedefListe.Remove(yeniGulle.transform);
+					OyunYoneticisi.Instance.okcuHedefListe.Insert(0, yeniGulle.transform);
 				}
 			}
 								
@@ -150,17 +151,19 @@ public class DusmanTopSCR : MonoBehaviour {
 		xD = 0;
 		
 		int birTop = OyunYoneticisi.Instance.dostListe.Count;
+		int canliSayisi = 0;
 	
 		for(int i = 0 ; i< birTop; i++)
 		{
 			if(OyunYoneticisi.Instance.dostListe[i] != null)
 			{
 				xD += OyunYoneticisi.Instance.dostListe[i].transform.position.x;
+				canliSayisi++;
 			}
 		}
 		
-		// Null entries add no x but still count in birTop, which pulls the average toward 0.
-		xD = xD / birTop;
+		// Null entries count in neither the sum nor the divisor; with none alive the mean stays 0.
+		xD = xD / Mathf.Max(canliSayisi, 1);
 		
 		return xD;
 		

@@ -46,7 +46,8 @@ public class OkcuAI : MonoBehaviour
 			
 			if(OyunYoneticisi.Instance.okcuHedefListe.Count >0)
 			{
-				OyunYoneticisi.Instance.okcuHedefListe[0]=carpan.transform;
+				OyunYoneticisi.Instance.okcuHedefListe.Remove(carpan.transform);
+				OyunYoneticisi.Instance.okcuHedefListe.Insert(0, carpan.transform);
 			}
 		}
 
@@ -112,6 +113,7 @@ public class OkcuAI : MonoBehaviour
 				if(t==null)
 				{
 					OyunYoneticisi.Instance.okcuHedefListe.Remove(t);
+					i--;
 				}
 				
 				hedefSayisi=OyunYoneticisi.Instance.okcuHedefListe.Count;

@@ -322,5 +322,17 @@ public class SavasTestleri
 		Motor.Bekle(2.5f);
 		Assert.True(dost.savunmaGucu < 20);
 		Assert.Null(dost.DusmanST);
+
+		// With three defenders on the line the shell goes first, once, and the archers keep their targets.
+		Kur("sehir1", "OkcuAcik=1", "DostKaleAcik=2");
+		for (int i = 0; i < 3; i++) Bas("zAna", "StartDost02Uret");
+		Koy<DO_AI>("DO_03_S", -10).hiz = 0;
+		Motor.Bekle(19.5f);
+		Transform dusman = Koy<DU_AI>("DU_03_S", 12).transform;
+		Motor.Bekle(1);
+		Transform gulle = Bul("dusmanGulle(Clone)").transform;
+		Assert.Equal(gulle, Yonetici.okcuHedefListe[0]);
+		Assert.Single(Yonetici.okcuHedefListe, t => t == gulle);
+		Assert.Contains(dusman, Yonetici.okcuHedefListe);
 	}
 }

@@ -105,6 +105,7 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) { return System.Math.Abs(f); }
 		public static float Clamp(float f, float min, float max) { return f < min ? min : f > max ? max : f; }
+		public static int Max(int a, int b) { return System.Math.Max(a, b); }
 	}
 
 	public static class Random
