@@ -34,7 +34,7 @@ public class AyarlarBTNSCR : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-	
+		sesAcikMi = PlayerPrefs.GetInt("sesAcikMi") == 1;
 	}
 
 	void OnLevelWasLoaded()

@@ -523,8 +523,8 @@ public class OyunYoneticisi : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		// Polled every physics step, so holding the key can start the map load more than once.
-		if (Input.GetKey (KeyCode.Escape))
+		// Polled every physics step; the shown loading screen keeps a held key from loading again.
+		if (Input.GetKey (KeyCode.Escape) && !loadingObj.activeSelf)
 		{
 			loadingObj.SetActive(true);
 			Application.LoadLevelAsync("Harita");
@@ -642,7 +642,7 @@ public class OyunYoneticisi : MonoBehaviour
 			if(gZB>30){	            parmaklar[3].SetActive(true);            }
 			if(gZB>34f){	            parmaklar[3].SetActive(false);            }
 			if(gZB>59 && gZB<62f){	parmaklar[0].SetActive(false); parmaklar[1].SetActive(true);	}
-			if(gZB>60f){	parmaklar[0].SetActive(false); parmaklar[1].SetActive(false);	}
+			if(gZB>62f){	parmaklar[0].SetActive(false); parmaklar[1].SetActive(false);	}
 
 			yield return null;
 		}
