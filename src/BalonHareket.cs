@@ -115,8 +115,7 @@ public class BalonHareket : MonoBehaviour {
 
 	float sIn(float s)
 	{
-		float sKat = -4 * (s * s - s);
-		return sKat;
+		return -4 * (s * s - s);
 	}
 
 

@@ -190,8 +190,7 @@ public class DO_AI : MonoBehaviour {
 	}
 
 	float Mesafe(Vector3 ben, Vector3 sen){
-		float mesafe 			= Vector3.Distance (ben, sen);
-		return mesafe;
+		return Vector3.Distance (ben, sen);
 	}
 
 	void DusmanaGit(){

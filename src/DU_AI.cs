@@ -418,8 +418,7 @@ public class DU_AI : MonoBehaviour {
 	}
 
 	float Mesafe(Vector3 ben, Vector3 sen) {
-		float mesafe = Vector3.Distance(ben, sen);
-		return mesafe;
+		return Vector3.Distance(ben, sen);
 	}
 
 	public IEnumerator OlumAnim() {

@@ -69,8 +69,7 @@ public class IsinlamaSCR : MonoBehaviour {
 	/// </summary>
 	public float sIn(float s)
 	{
-		float sKat = - 4 * (s * s - s);
-		return sKat;
+		return - 4 * (s * s - s);
 	}
 
 }

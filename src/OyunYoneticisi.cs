@@ -375,8 +375,7 @@ public class OyunYoneticisi : MonoBehaviour
 		sehirKacLevel = Setting.sehirKacLevel[hangiSehirYuklendi];
 		// Float division gives the fill fraction, for example level 3 of 5 gives 0.6. A city level
 		// count of zero yields NaN or infinity.
-		float f = ((float)mevcutLevel / (float)sehirKacLevel);
-		levelSPR.fillAmount = f;
+		levelSPR.fillAmount = (float)mevcutLevel / sehirKacLevel;
 		
 		altinLBLKosede.text = Security.userCoin.ToString ();	
 		cristalLBL.text = Security.userCristal.ToString ();	
@@ -506,14 +505,14 @@ public class OyunYoneticisi : MonoBehaviour
 	{
 		int son = Random.Range(0,360);
 		Vector3 yon = new Vector3(0,son,0);
-		GameObject altin = Instantiate(cilCilAltin,yer.position,Quaternion.Euler(yon)) as GameObject;
+		Instantiate(cilCilAltin,yer.position,Quaternion.Euler(yon));
 
 	}	
 	
 	/// <summary>
 	/// Parabola equal to 0 at s=0 and s=1 and peaking at 1 when s=0.5.
 	/// </summary>
-	public float sIn(float s){float result = -4 * (s * s - s); return result;	}
+	public float sIn(float s){return -4 * (s * s - s);	}
 	#endregion                                                         
 	
 	

@@ -73,8 +73,7 @@ public class dondurucuKureSCR : MonoBehaviour {
 
 	public float sIn(float s)
 	{
-		float sKat = - 4 * (s * s - s);
-		return sKat;
+		return - 4 * (s * s - s);
 	}
 
 }
