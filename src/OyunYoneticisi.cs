@@ -363,12 +363,12 @@ public class OyunYoneticisi : MonoBehaviour
 		dostButonIkonSPR [2].spriteName = dostButonIkonSPR [0].spriteName;
 		dostButonIkonSPR [3].spriteName = dostButonIkonSPR [1].spriteName;
 		komutanFoto [rutbeINT].enabled = true;
-		komutanRutbeLBL.text = Lang.Get (komutanRutbeEN [rutbeINT].ToString ());	
+		komutanRutbeLBL.text = Lang.Get (komutanRutbeEN [rutbeINT]);	
 		
 		if (Setting.dusmanTopUretimARR [hangiSehirYuklendi] > 0) {
 			dusmanTopGO.SetActive (true);
 		}
-		sehirLBL.text=Lang.Get("City")+": "+Lang.Get(sehirSTR[hangiSehirYuklendi])+"";
+		sehirLBL.text=Lang.Get("City")+": "+Lang.Get(sehirSTR[hangiSehirYuklendi]);
 	}
 	public void LevelAltinKristalSPR()
 	{
@@ -562,7 +562,7 @@ public class OyunYoneticisi : MonoBehaviour
 		// The decrement is skipped once health is below zero, so it never goes further down, and
 		// the fill can briefly read negative.
 		if(dostKaleMevcutDurum>=0)	{dostKaleMevcutDurum -= gelenSayi;}
-		dosKalSagSPR.fillAmount= (float)dostKaleMevcutDurum/(float)dostKaleTamRakam;
+		dosKalSagSPR.fillAmount= (float)dostKaleMevcutDurum/dostKaleTamRakam;
 		Destroy(gelen);
 		
 		if(dostKaleMevcutDurum <= 0)
@@ -575,7 +575,7 @@ public class OyunYoneticisi : MonoBehaviour
 		// Every hit costs a fixed 10 no matter what gelenSayi is, and kalelerDursunBL freezes the
 		// enemy castle.
 		if(dusmanKaleMevcutDurum>=0 && !kalelerDursunBL)	{	dusmanKaleMevcutDurum -= 10;	}
-		dusKalSagSPR.fillAmount= (float)dusmanKaleMevcutDurum/(float)dusmanKaleTamRakam;
+		dusKalSagSPR.fillAmount= (float)dusmanKaleMevcutDurum/dusmanKaleTamRakam;
 		dostListe.Remove(gelen.transform);
 		Destroy(gelen);
 		if(dusmanKaleMevcutDurum <= 0)

@@ -100,8 +100,8 @@ public class PanelZaferSCR : MonoBehaviour {
 	}
 	
 	void BaslangicDegerler(){
-		altinLBL.text 			= 0.ToString();
-		kristalLBL.text 		= 0.ToString();
+		altinLBL.text 			= "0";
+		kristalLBL.text 		= "0";
 		
 		buyukZaferBL 			= OyunYoneticisi.Instance.buyukZaferBL;
 		hangiSehirYuklendi		= OyunYoneticisi.Instance.hangiSehirYuklendi;
@@ -159,8 +159,8 @@ public class PanelZaferSCR : MonoBehaviour {
 	/// each axis.
 	/// </summary>
 	public void sIn(float s, Vector3 ilkDeg, Transform _tr){
-		float a = (-4 * (s * s - s));
-		_tr.localScale = new Vector3((ilkDeg.x + (a)), (ilkDeg.y + (a)), (ilkDeg.z + (a)));
+		float a = -4 * (s * s - s);
+		_tr.localScale = new Vector3(ilkDeg.x + a, ilkDeg.y + a, ilkDeg.z + a);
 	}
 	
 	public void SahneyiTemizleYukle(){

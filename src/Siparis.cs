@@ -357,8 +357,8 @@ public class Siparis : MonoBehaviour
         StartCoroutine("Dost02Uret");
 
         // The counters start at zero and the bars start full, which marks an idle bench.
-        dostSpLBL[0].text = (0).ToString();
-        dostSpLBL[1].text = (0).ToString();
+        dostSpLBL[0].text = "0";
+        dostSpLBL[1].text = "0";
 
         dostSpSPR[0].fillAmount = 1;
         dostSpSPR[1].fillAmount = 1;
