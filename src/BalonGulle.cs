@@ -18,11 +18,11 @@ public class BalonGulle : MonoBehaviour {
 
 	void Start () {
 
-		int balonAciK = PlayerPrefs.GetInt("BalonAcik");
+		int balonAcik = PlayerPrefs.GetInt("BalonAcik");
 
 
 		// "BalonAcik" must be 1 or higher; 0 would index -1.
-		etkiAlani = Setting.balonGulleRadius[balonAciK - 1];
+		etkiAlani = Setting.balonGulleRadius[balonAcik - 1];
 		GetComponent<SphereCollider>().radius = 0.1f;
 		duyargaCLD = GetComponent<SphereCollider>();
 	}

@@ -446,7 +446,7 @@ public class OyunYoneticisi : MonoBehaviour
 	public void AltinYaz(int a)
 	{
 		altinLBLKosede.text= Security.userCoin.ToString ();
-		StartCoroutine(ALtinSaydir(a));
+		StartCoroutine(AltinSaydir(a));
 		
 		// The weapon sprites are enabled only while the coin balance covers that weapon's price.
 		if(Security.userCoin>=GetComponent<Siparis>().balonFiyat){balonSPR.enabled = true;}else{balonSPR.enabled = false;}
@@ -459,7 +459,7 @@ public class OyunYoneticisi : MonoBehaviour
 	{
 	}
 	
-	IEnumerator ALtinSaydir(int s)
+	IEnumerator AltinSaydir(int s)
 	{
 		Security.userCoin += s;	
 		

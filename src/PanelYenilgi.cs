@@ -11,12 +11,12 @@ public class PanelYenilgi : MonoBehaviour {
 	/// <summary>
 	/// Routes by button name, so renaming a button in the scene silently disables it.
 	/// </summary>
-	private void ButonYonlendir(GameObject gelenGuton){
-		if(gelenGuton.name == "BtnKarargah"){
+	private void ButonYonlendir(GameObject gelenButon){
+		if(gelenButon.name == "BtnKarargah"){
 			Time.timeScale = 1;
 			loadingObj.SetActive(true);
 			Application.LoadLevelAsync("Menu");
-		}else if(gelenGuton.name == "BtnYeniden"){
+		}else if(gelenButon.name == "BtnYeniden"){
 			Time.timeScale = 1;
 			loadingObj.SetActive(true);
 			Application.LoadLevelAsync(Application.loadedLevel);
