@@ -29,7 +29,7 @@ public class AyarlarBTNSCR : MonoBehaviour {
 	/// <summary>
 	/// Parity drives OyunuDurdurBaslat: even means paused and odd means running.
 	/// </summary>
-	int i = 2;
+	int durdurBaslatSayaci = 2;
 
 	// Use this for initialization
 	void Start () {
@@ -93,9 +93,9 @@ public class AyarlarBTNSCR : MonoBehaviour {
 		if(!butonlarAcikMi)
 		{
 
-				// i is reset to 2, so the next OyunuDurdurBaslat increments it to 3 and resumes
-				// play.
-				i = 2;
+				// durdurBaslatSayaci is reset to 2, so the next OyunuDurdurBaslat increments it to 3
+				// and resumes play.
+				durdurBaslatSayaci = 2;
 
 				pauseSPR.enabled = false;
 				playSPR.enabled = true;
@@ -143,14 +143,14 @@ public class AyarlarBTNSCR : MonoBehaviour {
 	{
 		
 		
-		// Each call flips the parity. The two ifs are checked against the same i, so only one
-		// branch runs per call.
-		i++;
+		// Each call flips the parity. The two ifs are checked against the same durdurBaslatSayaci,
+		// so only one branch runs per call.
+		durdurBaslatSayaci++;
 		
 		
 		
 		
-		if((i%2) == 0)
+		if((durdurBaslatSayaci%2) == 0)
 		{
 			
 			pauseSPR.enabled = false;
@@ -163,7 +163,7 @@ public class AyarlarBTNSCR : MonoBehaviour {
 			
 		}
 		
-		if((i%2) == 1)
+		if((durdurBaslatSayaci%2) == 1)
 		{
 			
 			pauseSPR.enabled = true;

@@ -85,13 +85,13 @@ public class BalonHareket : MonoBehaviour {
 	/// <summary>
 	/// The counter is a field, so one balloon drops at most "BalonAcik" bombs in total.
 	/// </summary>
-	int a;
+	int atilanGulle;
 	public IEnumerator GulleUret()
 	{
 		// Set before the first yield so FixedUpdate does not start the coroutine again.
 		gulleAtti = true;
 
-		while(a < balonAcik)
+		while(atilanGulle < balonAcik)
 		{
 			GameObject yeniGulle = (GameObject)Instantiate(gullePRF,gullePRF.transform.position,gullePRF.transform.rotation);
 			yeniGulle.transform.parent = transform;
@@ -105,7 +105,7 @@ public class BalonHareket : MonoBehaviour {
 
 
 			yield return new WaitForSeconds(0.5f);
-			a++;
+			atilanGulle++;
 		}
 		
 		

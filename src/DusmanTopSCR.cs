@@ -70,11 +70,11 @@ public class DusmanTopSCR : MonoBehaviour {
 	void AtesEt()
 	{
 
-		int hamleSayisi = OyunYoneticisi.Instance.dostListe.Count;
+		int dostSayisi = OyunYoneticisi.Instance.dostListe.Count;
 
 		// Fires only when there is at least one friendly unit. This also keeps xOrt from dividing
 		// by zero.
-		if(hamleSayisi > 0)
+		if(dostSayisi > 0)
 		{
 
 			// Shot strength falls as friendly units advance, with a floor of 0.3. For example, an
@@ -150,10 +150,10 @@ public class DusmanTopSCR : MonoBehaviour {
 
 		xD = 0;
 		
-		int birTop = OyunYoneticisi.Instance.dostListe.Count;
+		int dostSayisi = OyunYoneticisi.Instance.dostListe.Count;
 		int canliSayisi = 0;
 	
-		for(int i = 0 ; i< birTop; i++)
+		for(int i = 0 ; i< dostSayisi; i++)
 		{
 			if(OyunYoneticisi.Instance.dostListe[i] != null)
 			{

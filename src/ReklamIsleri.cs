@@ -13,7 +13,7 @@ public class ReklamIsleri : MonoBehaviour {
 	public string chaAnd_02;
 	public string admAnd_02;
 
-	int tc ;
+	int reklamAgi ;
 	int tekMiCiftMi;
 
 	private MobilecoreAndroid mMobilecoreAndroid;
@@ -63,16 +63,16 @@ public class ReklamIsleri : MonoBehaviour {
 
 		// The stored counter picks the network. For example, 5 % 4 = 1 selects Heyzap. A counter
 		// of 0 with no Mobilecore instance falls through to the final else and shows Chartboost.
-		tc = tekMiCiftMi % 4;
-		if(tc == 0 && mMobilecoreAndroid != null )
+		reklamAgi = tekMiCiftMi % 4;
+		if(reklamAgi == 0 && mMobilecoreAndroid != null )
 		{
 			mMobilecoreAndroid.ShowInterstitial();
 		}
-		else if(tc == 1)
+		else if(reklamAgi == 1)
 		{
 			HZInterstitialAd.show("default");
 		}
-		else if(tc == 2)
+		else if(reklamAgi == 2)
 		{
 			AdMobAndroid.displayInterstital();
 		}
