@@ -443,10 +443,10 @@ public class OyunYoneticisi : MonoBehaviour
 	}
 	#region ALTIN	
 	
-	public void AltinYaz(int a)
+	public void AltinYaz(int miktar)
 	{
 		altinLBLKosede.text= Security.userCoin.ToString ();
-		StartCoroutine(AltinSaydir(a));
+		StartCoroutine(AltinSaydir(miktar));
 		
 		// The weapon sprites are enabled only while the coin balance covers that weapon's price.
 		if(Security.userCoin>=GetComponent<Siparis>().balonFiyat){balonSPR.enabled = true;}else{balonSPR.enabled = false;}
@@ -459,9 +459,9 @@ public class OyunYoneticisi : MonoBehaviour
 	{
 	}
 	
-	IEnumerator AltinSaydir(int s)
+	IEnumerator AltinSaydir(int miktar)
 	{
-		Security.userCoin += s;	
+		Security.userCoin += miktar;	
 		
 		// Formats the string form of the number, so no thousands separators are added.
 		altinLBLKosede.text= string.Format("{0:0,0}",Security.userCoin.ToString ());
@@ -503,8 +503,8 @@ public class OyunYoneticisi : MonoBehaviour
 	
 	public void AltinYuksel(Transform yer)
 	{
-		int son = Random.Range(0,360);
-		Vector3 yon = new Vector3(0,son,0);
+		int aci = Random.Range(0,360);
+		Vector3 yon = new Vector3(0,aci,0);
 		Instantiate(cilCilAltin,yer.position,Quaternion.Euler(yon));
 
 	}	

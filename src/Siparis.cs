@@ -392,10 +392,10 @@ public class Siparis : MonoBehaviour
             StartCoroutine("HavanUretIE");
         }
 
-        GameObject bomba = GameObject.FindGameObjectWithTag("dusmanTop");
-        if (bomba != null)
+        GameObject dusmanTop = GameObject.FindGameObjectWithTag("dusmanTop");
+        if (dusmanTop != null)
         {
-            bomba.GetComponent<DusmanTopSCR>().AtisDursun(false);
+            dusmanTop.GetComponent<DusmanTopSCR>().AtisDursun(false);
         }
     }
 
@@ -406,10 +406,10 @@ public class Siparis : MonoBehaviour
         StopAllCoroutines();
         CancelInvoke("BossUret");
 
-        GameObject bomba = GameObject.FindGameObjectWithTag("dusmanTop");
-        if (bomba != null)
+        GameObject dusmanTop = GameObject.FindGameObjectWithTag("dusmanTop");
+        if (dusmanTop != null)
         {
-            bomba.GetComponent<DusmanTopSCR>().AtisDursun(true);
+            dusmanTop.GetComponent<DusmanTopSCR>().AtisDursun(true);
         }
     }
 
@@ -722,9 +722,9 @@ public class Siparis : MonoBehaviour
         {
             // The balloon prefab is chosen by upgrade level, 1 to 3, matching the three-slot
             // array.
-            GameObject yeniDusman = Instantiate(balonPRF[balonDerece-1], balonCikisNoktasi.position, balonCikisNoktasi.transform.rotation) as GameObject;
-            yeniDusman.gameObject.transform.parent = GameObject.FindGameObjectWithTag("silinecekAskerTG").transform;
-            yeniDusman.SetActive(true);
+            GameObject yeniBalon = Instantiate(balonPRF[balonDerece-1], balonCikisNoktasi.position, balonCikisNoktasi.transform.rotation) as GameObject;
+            yeniBalon.gameObject.transform.parent = GameObject.FindGameObjectWithTag("silinecekAskerTG").transform;
+            yeniBalon.SetActive(true);
             balonTezgahDolu = false;
             Security.userCoin-=balonFiyat;
             OyunYoneticisi.Instance.AltinYaz(0);
@@ -781,8 +781,8 @@ public class Siparis : MonoBehaviour
     {
         if (isinlamaHazirMi && Security.userCoin >= isinlamaFiyat)
         {
-            GameObject yeniDusman = Instantiate(isinlamaPRF, new Vector3(silahXPos, 0, 0), transform.rotation) as GameObject;
-            yeniDusman.gameObject.transform.parent = GameObject.FindGameObjectWithTag("silinecekAskerTG").transform;
+            GameObject yeniIsinlama = Instantiate(isinlamaPRF, new Vector3(silahXPos, 0, 0), transform.rotation) as GameObject;
+            yeniIsinlama.gameObject.transform.parent = GameObject.FindGameObjectWithTag("silinecekAskerTG").transform;
 
             SesYoneticisi.Instance.SesIsinlama();
             isinlamaTezgahDolu = false;
@@ -826,8 +826,8 @@ public class Siparis : MonoBehaviour
         if (dondurucuHazirMi && Security.userCoin >= dondurucuFiyat)
         {
             StartCoroutine("DondurucuUretIE");
-            GameObject yeniDusman = Instantiate(dondurucuPRF, new Vector3(silahXPos, 0.2f, 0), transform.rotation) as GameObject;
-            yeniDusman.gameObject.transform.parent = GameObject.FindGameObjectWithTag("silinecekAskerTG").transform;
+            GameObject yeniDondurucu = Instantiate(dondurucuPRF, new Vector3(silahXPos, 0.2f, 0), transform.rotation) as GameObject;
+            yeniDondurucu.gameObject.transform.parent = GameObject.FindGameObjectWithTag("silinecekAskerTG").transform;
             SesYoneticisi.Instance.SesDondurucu();
             Security.userCoin -= dondurucuFiyat;
             // This static flag is raised here and is not cleared in this class.
@@ -902,7 +902,7 @@ public class Siparis : MonoBehaviour
         }
     }
 
-    public void HedefAlaniGizle(GameObject a)
+    public void HedefAlaniGizle(GameObject buton)
     {
         // The chosen x is published before the weapon fires so other scripts read the current
         // target.
@@ -910,7 +910,7 @@ public class Siparis : MonoBehaviour
 
         // The button object's name selects the weapon, so renaming a button in the scene breaks
         // its dispatch.
-        switch (a.name)
+        switch (buton.name)
         {
             case "BalonBtn":
                     BalonUret();
